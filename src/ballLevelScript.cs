@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using DG.Tweening;
+
+public class ballLevelScript : MonoBehaviour
+{
+
+    public Transform LO;
+
+
+
+
+    public int state;
+
+
+	private void OnCollisionEnter(Collision other)
+	{
+		bool flag = other.gameObject.tag == "Dolphin";
+		if (flag)
+		{
+            int selstate = state;
+
+            // Only state 3 reports to LO; every state still floats, shrinks and is removed.
+            switch (selstate)
+            {
+                case 3:
+                    LO.GetComponent<level4Script>().BallIncrement();
+                    break;
+
+            }
+
+
+
+            base.transform.DOMoveY(base.transform.position.y +5, 1f, false);
+			base.transform.DOScale(0, 1f);
+			// One-second delay matches both tweens.
+			UnityEngine.Object.Destroy(base.gameObject, 1f);
+		}
+	}
+}
