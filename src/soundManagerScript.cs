@@ -36,10 +36,10 @@ public class soundManagerScript : MonoBehaviour {
 		// The comparison is exact. Any volume other than 1 switches to 1.
 		if (ASM.volume == 1f) { 
 			ASM.volume = 0f;
-			PlayerPrefs.SetInt ("volume",0);
+			PlayerPrefs.SetInt ("volume",1);
 		} else {
 			ASM.volume = 1f;
-			PlayerPrefs.SetInt ("volume",1);
+			PlayerPrefs.SetInt ("volume",0);
 		}
 	}
 
