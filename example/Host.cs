@@ -101,8 +101,7 @@ public static class Host
                 }
                 catch (Exception e)
                 {
-                    Exception cause = e.InnerException ?? e;
-                    Debug.LogError(cause.GetType().Name + " in " + w[2] + ": " + cause.Message);
+                    Engine.Report(e.InnerException ?? e, w[2]);
                 }
                 return;
             }

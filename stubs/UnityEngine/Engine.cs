@@ -87,7 +87,9 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             clock += Time.deltaTime;
             Time.time = (float)clock;
-            foreach (MonoBehaviour b in Behaviours())
+            // Scripts made during Start are not started yet, so one list serves both passes.
+            List<MonoBehaviour> behaviours = Behaviours();
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (Runs(b) && !b.started)
                 {
@@ -95,7 +97,7 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in behaviours)
             {
                 if (Runs(b) && b.started)
                 {
@@ -188,7 +190,8 @@ namespace UnityEngine
             }
         }
 
-        static void Report(Exception e, string where)
+        /// <summary>Prints an exception as the engine logs it; the host's clicks report through it too.</summary>
+        public static void Report(Exception e, string where)
         {
             Debug.LogError(e.GetType().Name + " in " + where + ": " + e.Message);
         }
