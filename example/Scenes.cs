@@ -158,7 +158,7 @@ static class Scenes
         var spawn = Make("DolphinSpawn").transform;
         spawn.position = new Vector3(0, 50, 0);
 
-        gm.Levels = new Transform[8];
+        gm.Levels = new Transform[9];
         for (int i = 0; i < 8; i++)
         {
             var level = Make("Level" + (i + 1), null, false);
@@ -232,6 +232,8 @@ static class Scenes
             script.TimeSound = Clip("TimeTick");
             script.LevelTime = 30;
         }
+        // level selection's "Coming soon" page, which the selection moves on to after the last win
+        gm.Levels[8] = Make("Level9", null, false).transform;
     }
 
     /// <summary>An inactive ring template whose child trigger tells the level of a pass.</summary>
