@@ -65,7 +65,8 @@ public class DolphinMoveScript : MonoBehaviour
           transform.Translate(0,movementFactor * speed,0);
         }
 
-        // Both movement calls set "speed"; the sideways one runs last, so its value stands.
+        // Both movement calls set "speed"; the sideways one runs last and clears it only when neither
+        // axis is moved.
         MovementForward();
         MovementSideWays();
         Movementside();
@@ -78,7 +79,7 @@ public class DolphinMoveScript : MonoBehaviour
 
         if (ControlFreak2.CF2Input.GetAxis("HorizontalDolphin") != 0)
             anim.SetBool("speed", true);
-        else
+        else if (ControlFreak2.CF2Input.GetAxis("VerticleDolphin") == 0)
             anim.SetBool("speed", false);
 
     }
@@ -120,7 +121,7 @@ public class DolphinMoveScript : MonoBehaviour
     IEnumerator Attack1() {
         anim.SetBool("Attack",true);
         AttackButton.gameObject.SetActive(false);
-        transform.DOLocalRotate(new Vector3(transform.eulerAngles.x-5f, transform.eulerAngles.y-360f, transform.eulerAngles.z), 0.5f, RotateMode.Fast);
+        transform.DOLocalRotate(new Vector3(transform.eulerAngles.x-5f, transform.eulerAngles.y-360f, transform.eulerAngles.z), 0.5f, RotateMode.FastBeyond360);
         // The button stays hidden and "Attack" set for 1 s, past the 0.5 s turn.
         yield return new WaitForSeconds(1f);
         AttackButton.gameObject.SetActive(true);

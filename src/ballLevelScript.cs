@@ -33,6 +33,7 @@ public class ballLevelScript : MonoBehaviour
 
             base.transform.DOMoveY(base.transform.position.y +5, 1f, false);
 			base.transform.DOScale(0, 1f);
+			GetComponent<Collider>().enabled = false;
 			// One-second delay matches both tweens.
 			UnityEngine.Object.Destroy(base.gameObject, 1f);
 		}

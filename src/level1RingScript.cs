@@ -28,8 +28,9 @@ public class level1RingScript : MonoBehaviour
             // Doubles the ring parent's scale over 2 seconds, but the parent is destroyed after 1
             // second, so the tween reaches only part of the way.
             base.gameObject.transform.parent.transform.DOScale(base.gameObject.transform.parent.transform.localScale.x+ base.gameObject.transform.parent.transform.localScale.x, 2f);
-            // Destroying the parent removes the trigger, so each ring counts at most once per
-            // Dolphin contact sequence.
+            // The trigger is switched off at once, so each ring counts once while its parent lives on
+            // for the second before it is destroyed.
+            GetComponent<Collider>().enabled = false;
             Destroy(base.gameObject.transform.parent.gameObject, 1f);
         }
     }

@@ -9,7 +9,8 @@ namespace DG.Tweening
 {
     public enum RotateMode
     {
-        Fast
+        Fast,
+        FastBeyond360
     }
 
     public static class DOTween
@@ -40,11 +41,20 @@ namespace DG.Tweening
             Add(target, duration, k => target.position = new Vector3(target.position.x, from + (endValue - from) * k, target.position.z));
         }
 
-        /// <summary>Fast: the shorter way round to the end angles.</summary>
+        /// <summary>Fast: the shorter way round to the end angles. FastBeyond360: each angle runs the whole way to
+        /// its end value, so a change of 360 turns once round.</summary>
         public static void DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
-            Quaternion from = target.rotation, to = Quaternion.Euler(endValue);
-            Add(target, duration, k => target.rotation = Quaternion.Slerp(from, to, k));
+            if (mode == RotateMode.FastBeyond360)
+            {
+                Vector3 fromAngles = target.eulerAngles;
+                Add(target, duration, k => target.eulerAngles = fromAngles + (endValue - fromAngles) * k);
+            }
+            else
+            {
+                Quaternion from = target.rotation, to = Quaternion.Euler(endValue);
+                Add(target, duration, k => target.rotation = Quaternion.Slerp(from, to, k));
+            }
         }
 
         internal static void Step()

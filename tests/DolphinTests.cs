@@ -21,12 +21,13 @@ public class DolphinTests
         var run = AtLevel(0);
         run.Run("axis VerticleDolphin 1", "wait 1");
         Near(10, Dolphin.position.z);
-        Assert.False(Flag("speed"));
+        Assert.True(Flag("speed"));
         run.Run("axis VerticleDolphin 0", "axis HorizontalDolphin 1", "wait 1");
         Near(2.5f, Dolphin.position.x);
         Assert.True(Flag("speed"));
         run.Run("axis HorizontalDolphin 0", "axis TouchPadHori 1", "wait 1");
         Near(90, Dolphin.eulerAngles.y);
+        Assert.False(Flag("speed"));
         run.Run("axis TouchPadHori 0", "axis VerticleDolphin 1", "wait 1", "axis VerticleDolphin 0");
         Near(12.5f, Dolphin.position.x);
         Near(10, Dolphin.position.z);
@@ -65,7 +66,9 @@ public class DolphinTests
         run.Run("wait 1", "hold Attack1Dolphin", "wait 0.02", "release Attack1Dolphin");
         Assert.True(Flag("Attack"));
         Assert.False(Active("AttackButton"));
-        run.Run("wait 0.5");
+        run.Run("wait 0.2");
+        Assert.InRange(Dolphin.eulerAngles.y, 90, 270);
+        run.Run("wait 0.3");
         Near(355, Dolphin.eulerAngles.x);
         run.Run("wait 0.5");
         Assert.False(Flag("Attack"));

@@ -45,7 +45,7 @@ public class LevelTests
         Assert.True(Active("JumpButton"));
         Assert.Equal("29", Text("TimerText"));
         Near(29f / 30, Get<Image>("TimerBar").fillAmount);
-        Assert.Contains("plays one shot RingPass", run.Run("touch Dolphin RingTrigger", "wait 0.5"));
+        Assert.Contains("plays one shot RingPass", run.Run("touch Dolphin RingTrigger", "wait 0.5", "touch Dolphin RingTrigger"));
         Assert.Equal("1 / 2", Text("RingsText"));
         Assert.True(GameObject.Find("Ring(Clone)").transform.localScale.x > 1.2f);
         run.Run("wait 0.6", "touch Dolphin RingTrigger", "wait 2.9");
