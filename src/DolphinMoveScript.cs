@@ -31,7 +31,7 @@ public class DolphinMoveScript : MonoBehaviour
         // Outside a leap or attack, reaching y 54 snaps back to 53.5; the coroutines set jumpCheck
         // so their tweens can pass this cap.
         if (transform.position.y >= 54.0f && jumpCheck == false) {
-            transform.position = new Vector3(transform.position.x, (float)53.5, transform.position.z);
+            transform.position = new Vector3(transform.position.x, 53.5f, transform.position.z);
         }
 
 
