@@ -15,13 +15,10 @@ public class ballLevelScript : MonoBehaviour
 
 	private void OnCollisionEnter(Collision other)
 	{
-		bool flag = other.gameObject.tag == "Dolphin";
-		if (flag)
+		if (other.gameObject.tag == "Dolphin")
 		{
-            int selstate = state;
-
             // Only state 3 reports to LO; every state still floats, shrinks and is removed.
-            switch (selstate)
+            switch (state)
             {
                 case 3:
                     LO.GetComponent<level4Script>().BallIncrement();
