@@ -13,8 +13,7 @@ public class soundManagerScript : MonoBehaviour {
 		ASM = GetComponent<AudioSource> ();
 			// A stored 0, or no stored key, gives full volume. Any other value silences the
 			// source.
-			int ChekVloume = PlayerPrefs.GetInt ("volume");
-			if (ChekVloume == 0) {
+			if (PlayerPrefs.GetInt ("volume") == 0) {
 				ASM.volume = 1f;
 			} else {
 				ASM.volume = 0f;
