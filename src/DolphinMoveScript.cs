@@ -12,7 +12,7 @@ public class DolphinMoveScript : MonoBehaviour
     public bool jumpCheck = false;
     public Transform jumpButton;
     public Transform AttackButton;
-    private Rigidbody sharkBody;
+    private Rigidbody dolphinBody;
    public AudioClip ballHitSound;
    private AudioSource AS;
 
@@ -21,7 +21,7 @@ public class DolphinMoveScript : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        sharkBody = GetComponent<Rigidbody>();
+        dolphinBody = GetComponent<Rigidbody>();
         AS = GetComponent<AudioSource>();
     }
 
@@ -40,7 +40,7 @@ public class DolphinMoveScript : MonoBehaviour
         if (ControlFreak2.CF2Input.GetButton("JumpDolphin"))
         {
           jumpCheck = true;
-          StartCoroutine(CheckList());
+          StartCoroutine(Jump());
         }
 
         if (ControlFreak2.CF2Input.GetButton("Attack1Dolphin"))
@@ -69,7 +69,7 @@ public class DolphinMoveScript : MonoBehaviour
         // axis is moved.
         MovementForward();
         MovementSideWays();
-        Movementside();
+        MovementTurn();
     }
 
     void MovementSideWays()
@@ -95,12 +95,12 @@ public class DolphinMoveScript : MonoBehaviour
             anim.SetBool("speed", false);
     }
 
-   void Movementside()
+   void MovementTurn()
 	{
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x,transform.eulerAngles.y+ControlFreak2.CF2Input.GetAxis("TouchPadHori") * rotationSpeed * Time.deltaTime, transform.eulerAngles.z);
 	}
 
-    IEnumerator CheckList() {
+    IEnumerator Jump() {
         jumpButton.gameObject.SetActive(false);
         transform.DOMoveY(transform.position.y + 10f, 1f);
         transform.DOLocalRotate(new Vector3(transform.eulerAngles.x-30f, transform.eulerAngles.y, transform.eulerAngles.z), 1f, RotateMode.Fast);
