@@ -4,7 +4,7 @@ using UnityEngine;
 public class DolphinCameraCollisionDetection : MonoBehaviour
 {
     public CinemachineVirtualCamera camerass;
-    private CinemachineTransposer composer;
+    private CinemachineTransposer transposer;
     private bool check=true;
 
     // Start is called before the first frame update
@@ -12,7 +12,7 @@ public class DolphinCameraCollisionDetection : MonoBehaviour
     {
         // The virtual camera needs a Transposer body, or the trigger handler has nothing to
         // adjust.
-        composer=camerass.GetCinemachineComponent<CinemachineTransposer>();
+        transposer=camerass.GetCinemachineComponent<CinemachineTransposer>();
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public class DolphinCameraCollisionDetection : MonoBehaviour
         if (other.gameObject.tag =="Terrain")
         {
         // Each terrain entry adds 2 along z; the change builds up and is not undone here.
-        composer.m_FollowOffset = new Vector3(composer.m_FollowOffset.x, composer.m_FollowOffset.y, composer.m_FollowOffset.z+2);
+        transposer.m_FollowOffset = new Vector3(transposer.m_FollowOffset.x, transposer.m_FollowOffset.y, transposer.m_FollowOffset.z+2);
         }
       
     }
