@@ -89,9 +89,9 @@ public class level2Script : MonoBehaviour
 		}
 
 		//instantiate star at assgined positions including level details
-		foreach (var RingPosition in StarPositions)
+		foreach (var StarPosition in StarPositions)
 		{
-			GameObject star = Instantiate(Star.gameObject, RingPosition.position, RingPosition.rotation);
+			GameObject star = Instantiate(Star.gameObject, StarPosition.position, StarPosition.rotation);
 			star.SetActive(true);
 		}
 
